@@ -1,0 +1,10 @@
+using UnityEngine;
+using UI;
+
+public class AllianceRankPrivilegePopup : UI.Popup
+{
+    public void OnClosePressed()
+    {
+        UIManager.inst.ClosePopup(ID, null);
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using UnityEngine;
+
+public class MerlinTrialsExchangeCatalog : MonoBehaviour
+{
+  [SerializeField]
+  private UILabel _labelSelected;
+  [SerializeField]
+  private UILabel _labelUnselected;
+
+  public Action<string> OnCategoryClicked;
+  private string _category;
+  private bool _selected;
+
+  public void SetData(string category)
+  {
+    _category = category;
+    bool flag = _category == "all";
+    ResetCategory(flag);
+    UpdateUI();
+  }
+
+  public void ResetCategory(bool showSelected = false)
+  {
+    _selected = showSelected;
+    NGUITools.SetActive(_labelSelected.transform.parent.gameObject, showSelected);
+  }
+
+  public void OnCategoryClick()
+  {
+    if (_selected) return;
+    ResetAllCategory();
+    ResetCategory(true);
+    if (OnCategoryClicked != null)
+    {
+      OnCategoryClicked(_category);
+    }
+  }
+
+  private void ResetAllCategory()
+  {
+    var itmes = transform.parent.GetComponentsInChildren<MerlinTrialsExchangeCatalog>();
+    if (itmes != null)
+    {
+      foreach (var item in itmes)
+      {
+        item.ResetCategory();
+      }
+    }
+  }
+
+  private void UpdateUI()
+  {
+    _labelSelected.text = _labelUnselected.text = MerlinTrialsPayload.Instance.GetCategoryContent(_category);
+  }
+}
