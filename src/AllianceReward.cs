@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ArabicSupport;
 
 //发放奖励
 public class AllianceRewardStruct

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Unity3D;
 using UI;
 
 public class AllianceWarRankItem : MonoBehaviour

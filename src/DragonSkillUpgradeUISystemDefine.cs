@@ -1,6 +1,4 @@
 using UnityEngine;
-using NewResource;
-using Hotfix_LT.Data;
 
 public class DragonSkillRequire : MonoBehaviour
 {

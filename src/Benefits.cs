@@ -1,0 +1,8 @@
+public class Benefits
+{
+    public class BenefitValuePair
+    {
+        public PropertyDefinition propertyDefinition;
+        public float value;
+    }
+}

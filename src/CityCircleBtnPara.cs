@@ -1,0 +1,9 @@
+public class CityCircleBtnPara
+{
+    public string name;
+
+    public CityCircleBtnPara(string name)
+    {
+        this.name = name;
+    }
+}

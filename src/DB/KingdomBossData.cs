@@ -1,0 +1,9 @@
+namespace DB
+{
+    public class KingdomBossData
+    {
+        public int configId;
+        public long CurrentTroopCount;
+        public long StartTroopCount;
+    }
+}

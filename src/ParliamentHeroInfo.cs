@@ -1,0 +1,5 @@
+public class ParliamentHeroInfo
+{
+    public string name;
+    public int fragmentCount;
+}

@@ -1,0 +1,4 @@
+public class TileData
+{
+    public DB.KingdomBossData KingdomBossData;
+}

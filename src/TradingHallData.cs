@@ -1,0 +1,6 @@
+public class TradingHallData
+{
+    public class BuyGoodData
+    {
+    }
+}

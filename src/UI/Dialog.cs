@@ -1,0 +1,9 @@
+namespace UI
+{
+    public class Dialog : UIControler
+    {
+        public class DialogParameter : UIParameter
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UI
+{
+    public class Popup : UIControler
+    {
+        public class PopupParameter : UIParameter
+        {
+        }
+    }
+}

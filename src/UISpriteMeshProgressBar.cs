@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UISpriteMeshProgressBar : MonoBehaviour
+{
+    public float progress;
+
+    public void SetProgress(float value)
+    {
+        progress = value;
+    }
+}
