@@ -10,7 +10,6 @@ public class AllianceWarStateManager : MonoBehaviour
 
     public Action<AllianceWarBaseState> OnStateChangeTo;
     public AllianceWarActivityData allianceWarData;
-    public AllianceWarBaseState currentState;
 
     public void InitData(AllianceWarActivityData data)
     {
@@ -20,17 +19,16 @@ public class AllianceWarStateManager : MonoBehaviour
     public void SetState(AllianceWarActivityData.AllianceWarState state, bool immediately)
     {
         AllianceWarBaseState[] states = { prepareState, fightStartState, fightCompleteState, endState };
-        currentState = states[(int)state];
+        AllianceWarBaseState target = states[(int)state];
         foreach (AllianceWarBaseState item in states)
-            item.gameObject.SetActive(item == currentState);
+            item.gameObject.SetActive(item == target);
         if (OnStateChangeTo != null)
-            OnStateChangeTo(currentState);
+            OnStateChangeTo(target);
     }
 
     public void Release()
     {
         OnStateChangeTo = null;
         allianceWarData = null;
-        currentState = null;
     }
 }

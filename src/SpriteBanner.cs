@@ -2,10 +2,7 @@ using UnityEngine;
 
 public class SpriteBanner : MonoBehaviour
 {
-    public TileData tileData;
-
     public virtual void UpdateUI(TileData tile)
     {
-        tileData = tile;
     }
 }

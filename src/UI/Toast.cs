@@ -1,21 +1,13 @@
-using UnityEngine;
-
 namespace UI
 {
+    // Nothing is drawn: the toast keeps the text it was last asked to show.
     public class Toast
     {
         public string text;
-        float _hideTime;
-
-        public bool isShowing
-        {
-            get { return Time.time < _hideTime; }
-        }
 
         public void Show(string content, string icon, float duration, bool overlay)
         {
             text = content;
-            _hideTime = Time.time + duration;
         }
     }
 }

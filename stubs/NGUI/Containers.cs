@@ -3,17 +3,16 @@ using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
-    public const float CellHeight = 100f;
     public bool repositionNow;
 
-    // Puts the active children one under the other.
+    // Puts the active children one under the other, 100 apart.
     public void Reposition()
     {
         repositionNow = false;
         int row = 0;
         foreach (Transform child in transform.children)
             if (child.gameObject.activeSelf)
-                child.localPosition = new Vector3(0f, -CellHeight * row++, 0f);
+                child.localPosition = new Vector3(0f, -100f * row++, 0f);
     }
 }
 

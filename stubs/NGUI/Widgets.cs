@@ -9,13 +9,12 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
-    public const float GlyphWidth = 10f;
-    public const float LineHeight = 20f;
     public string text = string.Empty;
 
+    // A fixed glyph width of 10 and line height of 20.
     public Vector2 printedSize
     {
-        get { return new Vector2(text.Length * GlyphWidth, LineHeight); }
+        get { return new Vector2(text.Length * 10f, 20f); }
     }
 }
 

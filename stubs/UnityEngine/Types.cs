@@ -36,7 +36,7 @@ namespace UnityEngine
     {
         public float r, g, b, a;
 
-        public Color(float r, float g, float b, float a = 1f)
+        public Color(float r, float g, float b, float a)
         {
             this.r = r;
             this.g = g;
@@ -133,11 +133,9 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public bool isPlaying;
 
         public void Play()
         {
-            isPlaying = true;
         }
     }
 }
