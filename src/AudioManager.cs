@@ -16,7 +16,9 @@ public class AudioManager : MonoBehaviour
 
     public void PlaySound(string name, bool loop)
     {
-        AudioSource source = GetComponent<AudioSource>() ?? gameObject.AddComponent<AudioSource>();
+        AudioSource source = GetComponent<AudioSource>();
+        if (!source)
+            source = gameObject.AddComponent<AudioSource>();
         source.clip = Resources.Load<AudioClip>("Sound/" + name);
         source.loop = loop;
         source.Play();

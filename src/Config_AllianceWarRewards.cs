@@ -158,12 +158,12 @@ public class AllianceRewardsInfo
 
     public Dictionary<int, int> GetAllianceRewards()
     {
-        return new Dictionary<int, int>() { { allianc_reward_id_1, allianc_reward_value_1 }, { allianc_reward_id_2, allianc_reward_value_2 }, { allianc_reward_id_3, allianc_reward_value_3 } };
+        return new Dictionary<int, int>() { [allianc_reward_id_1] = allianc_reward_value_1, [allianc_reward_id_2] = allianc_reward_value_2, [allianc_reward_id_3] = allianc_reward_value_3 };
     }
 
     public Dictionary<int, int> GetIndividualRewards()
     {
-        return new Dictionary<int, int>() { { individual_reward_id_1, individual_reward_value_1 }, { individual_reward_id_2, individual_reward_value_2 }, { individual_reward_id_3, individual_reward_value_3 } };
+        return new Dictionary<int, int>() { [individual_reward_id_1] = individual_reward_value_1, [individual_reward_id_2] = individual_reward_value_2, [individual_reward_id_3] = individual_reward_value_3 };
     }
 }
 

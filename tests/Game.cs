@@ -21,7 +21,7 @@ public static class Game
 
     public static T Build<T>() where T : Component
     {
-        return Resources.Load<GameObject>(typeof(T).Name).GetComponent<T>();
+        return GameObject.Instantiate(Resources.Load<GameObject>(typeof(T).Name)).GetComponent<T>();
     }
 
     public static T Child<T>(Component owner, string name) where T : Component

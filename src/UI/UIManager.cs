@@ -29,11 +29,11 @@ namespace UI
             ui2DCamera = gameObject.AddComponent<Camera>();
         }
 
-        // The prefab at that path, or a blank one named after the path where no script stands behind it.
+        // A copy of the prefab at that path, or a blank one named after the path where no script stands behind it.
         T Open<T>(string path, UIControler.UIParameter param) where T : UIControler
         {
             GameObject go = Resources.Load<GameObject>(path);
-            T ui = go ? go.GetComponent<T>() : new GameObject(path).AddComponent<T>();
+            T ui = go ? Instantiate(go).GetComponent<T>() : new GameObject(path).AddComponent<T>();
             ui.ID = ++_nextId;
             ui.OnOpen(param);
             ui.OnShow(param);

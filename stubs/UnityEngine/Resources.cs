@@ -1,6 +1,7 @@
 // Stand-in for Unity's Resources.Load. A prefab is the script named by the path's last segment on a new
-// GameObject, each serialized GameObject or Component field given a child named after it; textures and
-// audio clips are the files under the Resources folder beside the program.
+// GameObject, kept out of the scene under an inactive holder until it is instantiated, each serialized
+// GameObject or Component field given a child named after it; textures and audio clips are the files
+// under the Resources folder beside the program.
 using System;
 using System.IO;
 using System.Reflection;
@@ -9,6 +10,8 @@ namespace UnityEngine
 {
     public static class Resources
     {
+        static GameObject _assets;
+
         public static T Load<T>(string path) where T : Object
         {
             string name = Path.GetFileName(path);
@@ -27,10 +30,14 @@ namespace UnityEngine
                 {
                     if (type.Name == name && type.IsSubclassOf(typeof(MonoBehaviour)))
                     {
+                        if (!_assets)
+                        {
+                            _assets = new GameObject("Resources");
+                            _assets.SetActive(false);
+                        }
                         GameObject go = new GameObject(name);
-                        go.SetActive(false);
+                        go.transform.SetParent(_assets.transform);
                         Fill(go.AddComponent(type), go);
-                        go.SetActive(true);
                         return (T)(Object)go;
                     }
                 }
