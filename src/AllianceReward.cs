@@ -23,7 +23,7 @@ public class AllianceMemberItemData
     public string name;
     public long score;
     public bool hasBeenDistributed;//已发放
-    public bool hasLeftAlliace;    //已退出联盟
+    public bool hasLeftAlliance;    //已退出联盟
     public bool hasNotContributed; //未有贡献
 }
 

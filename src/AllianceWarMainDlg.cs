@@ -77,10 +77,10 @@ public class AllianceWarMainDlg : Dialog
         userScroeLabel.text = score.ToString();
         var infoList = ConfigManager.inst.DB_AllianceWarScoreReward.RewardInfoList;
         int rewardCount = 0;
-        var cliamedRewardList = AllianceWarPayload.Instance.CliamedRewardList;
+        var claimedRewardList = AllianceWarPayload.Instance.ClaimedRewardList;
         foreach (var info in infoList)
         {
-            if (score > info.ScoreReq && !cliamedRewardList.Contains(info.ID))
+            if (score > info.ScoreReq && !claimedRewardList.Contains(info.ID))
             {
                 rewardCount++;
             }

@@ -7,7 +7,7 @@ public class AllianceWarPayload
     public static AllianceWarPayload Instance = new AllianceWarPayload();
 
     public long UserScore;
-    public List<int> CliamedRewardList = new List<int>();
+    public List<int> ClaimedRewardList = new List<int>();
     public List<Coordinate> AllianceTrackMarks = new List<Coordinate>();
     public Coordinate MapViewCenter;
 
@@ -21,10 +21,10 @@ public class AllianceWarPayload
                 return;
             }
             DB.DatabaseTools.UpdateData(data, "score", ref UserScore);
-            CliamedRewardList.Clear();
+            ClaimedRewardList.Clear();
             foreach (object id in (ArrayList)data["claimed"])
             {
-                CliamedRewardList.Add(Convert.ToInt32(id));
+                ClaimedRewardList.Add(Convert.ToInt32(id));
             }
             callback();
         }, true);

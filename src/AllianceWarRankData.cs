@@ -9,7 +9,7 @@ public class AllianceWarRankItemData
     public int Kingdom = 0;
     public string AllianceName = string.Empty;
     public long Score = 0;
-    public int AllianceSymbole = 0;
+    public int AllianceSymbol = 0;
     public string LeaderName = string.Empty;
     public string Language = string.Empty;
     public int MemberCount = 0;
@@ -26,7 +26,7 @@ public class AllianceWarRankItemData
         DB.DatabaseTools.UpdateData(data, "world_id", ref Kingdom);
         DB.DatabaseTools.UpdateData(data, "name", ref AllianceName);
         DB.DatabaseTools.UpdateData(data, "score", ref Score);
-        DB.DatabaseTools.UpdateData(data, "symbol_code", ref AllianceSymbole);
+        DB.DatabaseTools.UpdateData(data, "symbol_code", ref AllianceSymbol);
         DB.DatabaseTools.UpdateData(data, "alliance_creator", ref LeaderName);
         DB.DatabaseTools.UpdateData(data, "language", ref Language);
         DB.DatabaseTools.UpdateData(data, "member_count", ref MemberCount);

@@ -70,7 +70,7 @@ public class AllianceWarRankItem : MonoBehaviour
         bool notSelfAlliance = PlayerData.inst.userData.AcAllianceId != _allianceWarRankItemData.AllianceId;
         _buttonTraceMemberLocation.gameObject.SetActive(notSelfAlliance);
 
-		_allianceSymbol.SetSymbols(_allianceWarRankItemData.AllianceSymbole);
+		_allianceSymbol.SetSymbols(_allianceWarRankItemData.AllianceSymbol);
 
         _buttonGoto.isEnabled = !(_allianceWarRankItemData.Kingdom == PlayerData.inst.userData.current_world_id);
 

@@ -23,22 +23,22 @@ public class AllianceRewardsInfo
     public int honor = 0;
 
     [Config(Name="alliance_reward_id_1")]
-    public int allianc_reward_id_1 = 0;
+    public int alliance_reward_id_1 = 0;
 
     [Config(Name="alliance_reward_value_1")]
-    public int allianc_reward_value_1 = 0;
+    public int alliance_reward_value_1 = 0;
 
     [Config(Name="alliance_reward_id_2")]
-    public int allianc_reward_id_2 = 0;
+    public int alliance_reward_id_2 = 0;
 
     [Config(Name="alliance_reward_value_2")]
-    public int allianc_reward_value_2 = 0;
+    public int alliance_reward_value_2 = 0;
 
     [Config(Name="alliance_reward_id_3")]
-    public int allianc_reward_id_3 = 0;
+    public int alliance_reward_id_3 = 0;
 
     [Config(Name="alliance_reward_value_3")]
-    public int allianc_reward_value_3 = 0;
+    public int alliance_reward_value_3 = 0;
 
     [Config(Name="individual_reward_id_1")]
     public int individual_reward_id_1 = 0;
@@ -78,15 +78,15 @@ public class AllianceRewardsInfo
         switch (index)
         {
             case "1":
-                value = allianc_reward_id_1;
+                value = alliance_reward_id_1;
                 break;
 
             case "2":
-                value = allianc_reward_id_2;
+                value = alliance_reward_id_2;
                 break;
 
             case "3":
-                value = allianc_reward_id_3;
+                value = alliance_reward_id_3;
                 break;
         }
         return value;
@@ -99,15 +99,15 @@ public class AllianceRewardsInfo
         switch (index)
         {
             case "1":
-                value = allianc_reward_value_1;
+                value = alliance_reward_value_1;
                 break;
 
             case "2":
-                value = allianc_reward_value_2;
+                value = alliance_reward_value_2;
                 break;
 
             case "3":
-                value = allianc_reward_value_3;
+                value = alliance_reward_value_3;
                 break;
         }
         return value;
@@ -158,7 +158,7 @@ public class AllianceRewardsInfo
 
     public Dictionary<int, int> GetAllianceRewards()
     {
-        return new Dictionary<int, int>() { [allianc_reward_id_1] = allianc_reward_value_1, [allianc_reward_id_2] = allianc_reward_value_2, [allianc_reward_id_3] = allianc_reward_value_3 };
+        return new Dictionary<int, int>() { [alliance_reward_id_1] = alliance_reward_value_1, [alliance_reward_id_2] = alliance_reward_value_2, [alliance_reward_id_3] = alliance_reward_value_3 };
     }
 
     public Dictionary<int, int> GetIndividualRewards()

@@ -36,7 +36,7 @@ public class DragonSkillPropertyChangeItem : MonoBehaviour
     {
         if(current == null && next == null)
         {
-            UnityEngine.Debug.LogError("invalid inpout parameter , both null");
+            UnityEngine.Debug.LogError("invalid input parameter , both null");
             return;
         }
 

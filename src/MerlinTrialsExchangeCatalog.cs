@@ -39,10 +39,10 @@ public class MerlinTrialsExchangeCatalog : MonoBehaviour
 
   private void ResetAllCategory()
   {
-    var itmes = transform.parent.GetComponentsInChildren<MerlinTrialsExchangeCatalog>();
-    if (itmes != null)
+    var items = transform.parent.GetComponentsInChildren<MerlinTrialsExchangeCatalog>();
+    if (items != null)
     {
-      foreach (var item in itmes)
+      foreach (var item in items)
       {
         item.ResetCategory();
       }
