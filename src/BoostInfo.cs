@@ -39,38 +39,33 @@ public class BoostInfo : MonoBehaviour
 
 	public UILabel enhance;
 
-	public BoostInfo()
-	{
-	}
-
 	public void SeedData(Data d)
 	{
 		name.text = d.name;
-		string text = ((!(d.enhance > 0f)) ? " " : "+");
+		string sign = d.enhance > 0f ? "+" : " ";
 		if (d.ispercent)
 		{
-			string text2 = d.enhance.ToString("P");
-			text2 = text2.Replace(".00", string.Empty);
-			enhance.text = text + text2;
+			string percent = d.enhance.ToString("P").Replace(".00", string.Empty);
+			enhance.text = sign + percent;
 		}
 		else
 		{
-			enhance.text = text + d.enhance;
+			enhance.text = sign + d.enhance;
 		}
 		SetHigherArrow(d.isHigher, d.showArrow);
 	}
 
 	public void SetHigherArrow(bool isHigher, bool isShow)
 	{
-		Transform transform = base.transform.Find("arrow");
-		if ((bool)transform)
+		Transform arrow = transform.Find("arrow");
+		if (arrow)
 		{
-			NGUITools.SetActive(transform.gameObject, isHigher && isShow);
+			NGUITools.SetActive(arrow.gameObject, isHigher && isShow);
 		}
-		transform = base.transform.Find("arrow_down");
-		if ((bool)transform)
+		arrow = transform.Find("arrow_down");
+		if (arrow)
 		{
-			NGUITools.SetActive(transform.gameObject, !isHigher && isShow);
+			NGUITools.SetActive(arrow.gameObject, !isHigher && isShow);
 		}
 	}
 }

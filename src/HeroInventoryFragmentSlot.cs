@@ -34,7 +34,7 @@ public class HeroInventoryFragmentSlot : MonoBehaviour
 
 	public void RefreshUI(ParliamentHeroInfo parliamentHeroInfo)
 	{
-		NGUITools.SetActive(_highlightNode, (object)_parliamentHeroInfo == (object)parliamentHeroInfo);
+		NGUITools.SetActive(_highlightNode, _parliamentHeroInfo == parliamentHeroInfo);
 	}
 
 	private void UpdateUI()

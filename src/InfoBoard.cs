@@ -21,7 +21,7 @@ public class InfoBoard : MonoBehaviour
         OnShiftComplete();
     }
 
-    void Ticks(int obj)
+    void Ticks(int delta)
     {
         if (stop)
         {

@@ -16,7 +16,7 @@ public class LotteryDiyConfirmPopup : Popup
   public override void OnShow(UIControler.UIParameter orgParam)
   {
     base.OnShow(orgParam);
-    LotteryDiyConfirmPopup.Parameter parameter = orgParam as LotteryDiyConfirmPopup.Parameter;
+    Parameter parameter = orgParam as Parameter;
     if (parameter != null)
     {
       _title = parameter.title;

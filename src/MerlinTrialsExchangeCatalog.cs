@@ -15,8 +15,7 @@ public class MerlinTrialsExchangeCatalog : MonoBehaviour
   public void SetData(string category)
   {
     _category = category;
-    bool flag = _category == "all";
-    ResetCategory(flag);
+    ResetCategory(_category == "all");
     UpdateUI();
   }
 
