@@ -5,7 +5,7 @@ using System.Reflection;
 
 public class ConfigParse
 {
-    // Rows in the order of their keys, numeric ones by number; a CustomParse column is left to its owner.
+    // Rows in the order of their keys; a CustomParse column is left to its owner.
     public void Parse<T, K>(Hashtable table, string idColumn, out Dictionary<K, T> byId, out Dictionary<int, T> byInternalId) where T : new()
     {
         byId = new Dictionary<K, T>();
@@ -13,7 +13,7 @@ public class ConfigParse
         if (table == null)
             return;
         ArrayList keys = new ArrayList(table.Keys);
-        keys.Sort(Comparer<object>.Create((a, b) => long.TryParse(a.ToString(), out long x) && long.TryParse(b.ToString(), out long y) ? x.CompareTo(y) : Comparer.Default.Compare(a, b)));
+        keys.Sort(Comparer<object>.Create(CompareKeys));
         FieldInfo internalId = typeof(T).GetField("Internal_ID");
         foreach (object key in keys)
         {
@@ -31,5 +31,14 @@ public class ConfigParse
             byInternalId[internalIdValue] = item;
             byId[(K)Convert.ChangeType(row[idColumn], typeof(K))] = item;
         }
+    }
+
+    // Numeric keys by their number, the others in the default order.
+    static int CompareKeys(object a, object b)
+    {
+        long x, y;
+        if (long.TryParse(a.ToString(), out x) && long.TryParse(b.ToString(), out y))
+            return x.CompareTo(y);
+        return Comparer.Default.Compare(a, b);
     }
 }
